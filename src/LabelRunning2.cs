@@ -32,7 +32,7 @@ public class LabelRunning2 : MonoBehaviour
         target = v;
         iTween.ValueTo(gameObject, iTween.Hash("from", (float)shown, "to", (float)v, "time", RunTime, "easetype", EaseType,
             "onupdate", "OnValueUpdate", "oncomplete", "OnValueComplete"));
-        ScaleLabel(RunningScale);
+        iTween.ScaleTo(TargetLabel.gameObject, iTween.Hash("scale", new Vector3(RunningScale, RunningScale, 1f), "time", ScaleTime));
     }
 
     public void OnValueUpdate(float v)
@@ -44,16 +44,11 @@ public class LabelRunning2 : MonoBehaviour
     private void OnValueComplete()
     {
         OnValueUpdate(target);
-        ScaleLabel(DefaultScale);
+        iTween.ScaleTo(TargetLabel.gameObject, iTween.Hash("scale", new Vector3(DefaultScale, DefaultScale, 1f), "time", ScaleTime));
         if (onFinished != null)
         {
             onFinished();
         }
-    }
-
-    private void ScaleLabel(float scale)
-    {
-        iTween.ScaleTo(TargetLabel.gameObject, iTween.Hash("scale", new Vector3(scale, scale, 1f), "time", ScaleTime));
     }
 
     public void StopTween()
