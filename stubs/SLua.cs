@@ -266,7 +266,7 @@ return mt";
         static readonly Dictionary<(Type, LuaFunction), Delegate> delegates = new Dictionary<(Type, LuaFunction), Delegate>();
 
         // A function gives op 0, {"+=", f} op 1 and {"-=", f} op 2; nil gives a null delegate.
-        static public int checkDelegate<T>(IntPtr l, int p, out T ua) where T : class
+        static public int checkDelegate<T>(IntPtr l, int p, out T v) where T : class
         {
             Lua L = Lua.FromIntPtr(l);
             int op = 0;
@@ -278,7 +278,7 @@ return mt";
                 L.RawGetInteger(p, 2);
                 p = L.GetTop();
             }
-            ua = null;
+            v = null;
             if (L.IsNil(p))
                 return op;
             expect(l, p, LuaType.Function);
@@ -286,7 +286,7 @@ return mt";
             Delegate d;
             if (!delegates.TryGetValue((typeof(T), function), out d))
                 delegates[(typeof(T), function)] = d = makeDelegate(typeof(T), function);
-            ua = (T)(object)d;
+            v = (T)(object)d;
             return op;
         }
 
