@@ -9,7 +9,7 @@ namespace SLua
     {
         static public Action<IntPtr>[] GetBindList()
         {
-            Action<IntPtr>[] list =
+            return new Action<IntPtr>[]
             {
                 Lua_DG_Tweening_AutoPlay.reg,
                 Lua_DG_Tweening_AxisConstraint.reg,
@@ -17,7 +17,6 @@ namespace SLua
                 Lua_Monkey.reg,
                 Lua_MouseEventMono.reg,
             };
-            return list;
         }
     }
 }
